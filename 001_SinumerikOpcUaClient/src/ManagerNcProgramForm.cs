@@ -82,10 +82,10 @@ namespace SinumerikOpcUaClient
                 CreateFilePage.Enabled = true;
             }
             String[] tPath = txtSelectNCProgram.Text.Split('/');
-            // The third '/'-separated part of the identifier becomes the target of later method
-            // calls. For example, "a/b/c/d" gives "c". An identifier with fewer than three parts
-            // throws here.
-            CurrentDir = tPath[2];
+            // The picked node's path below "Sinumerik/FileSystem/" becomes the target of later method
+            // calls. For example, "Sinumerik/FileSystem/Part Program/KKKK.MPF" gives
+            // "Part Program/KKKK.MPF".
+            CurrentDir = string.Join("/", tPath, 2, tPath.Length - 2);
         }
         private void btnClose_Click(System.Object sender, System.EventArgs e)
         {
@@ -111,7 +111,7 @@ namespace SinumerikOpcUaClient
         private void btnCreateDir_Click(object sender, EventArgs e)
         {
             // The method path is the prefix, the current directory and the method name. For
-            // example, "Sinumerik/FileSystem/" + "c" + ".CreateDirectory".
+            // example, "Sinumerik/FileSystem/" + "Part Program" + ".CreateDirectory".
             string cmd=CmdPre+CurrentDir+".CreateDirectory";
             System.Console.WriteLine(cmd);
             System.Console.WriteLine(initCmd);
@@ -146,8 +146,7 @@ namespace SinumerikOpcUaClient
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            // The delete is sent for CurrentDir, the part taken from the last selection. It is not
-            // sent for the full selected path.
+            // The delete is sent for CurrentDir, the path of the last selection.
             string cmd = CmdPre + CurrentDir + ".Delete";
             Server.MethodCallResult re = m_Server.MethodCallDeleteFile(cmd);
             lbStatus.Text = re.results.ToString();
