@@ -3,7 +3,7 @@
 # under Mono and Xvfb; exits non-zero when a build or a test fails.
 set -euo pipefail
 cd "$(dirname "$0")"
-dotnet build 002_SinumerikVariables/example/SinumerikVariablesExample.csproj
+dotnet build SinumerikVariables/example/SinumerikVariablesExample.csproj
 dotnet build tests/SinumerikOpcUaClient.Tests.csproj
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" tests/bin/Debug/net48/SinumerikOpcUaClient.Tests.dll
