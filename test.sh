@@ -6,4 +6,5 @@ cd "$(dirname "$0")"
 dotnet build SinumerikVariables/example/SinumerikVariablesExample.csproj
 dotnet build tests/SinumerikOpcUaClient.Tests.csproj
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
-xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" tests/bin/Debug/net48/SinumerikOpcUaClient.Tests.dll
+# -noreset keeps the display from resetting between X clients; without it, the first form now and then found no display under load.
+xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" tests/bin/Debug/net48/SinumerikOpcUaClient.Tests.dll
