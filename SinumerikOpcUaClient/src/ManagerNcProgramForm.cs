@@ -97,7 +97,7 @@ namespace SinumerikOpcUaClient
             // are children of those pages, so they are left as they are.
             foreach (Control c in Controls) {
                 if (c is Button) {
-                    (c as Button).Enabled = false;
+                    c.Enabled = false;
                 }
             }
         }
@@ -126,12 +126,12 @@ namespace SinumerikOpcUaClient
            byte[] array=System.Text.Encoding.Default.GetBytes(s);
            // There is one uint per encoded byte. A multi-byte character therefore yields several
            // entries, and an empty string yields an empty array.
-           uint[] unit=new uint[array.Length];
+           uint[] values=new uint[array.Length];
            for (int i=0;i<array.Length;i++)
            {
-               unit[i] =Convert.ToUInt32(array[i]);
+               values[i] =Convert.ToUInt32(array[i]);
            }
-           return unit;
+           return values;
         }
 
         private void btnCreatNcProgram_Click(object sender, EventArgs e)
@@ -139,8 +139,8 @@ namespace SinumerikOpcUaClient
             string cmd = CmdPre + CurrentDir + ".CreateFile";
             System.Console.WriteLine(cmd);
             System.Console.WriteLine(initCmd);
-            string tmp= System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Default.GetBytes(txtFileName.Text));
-            Server.MethodCallResult re=m_Server.MethodCallCreateNewFile(cmd, tmp, false);
+            string fileName= System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Default.GetBytes(txtFileName.Text));
+            Server.MethodCallResult re=m_Server.MethodCallCreateNewFile(cmd, fileName, false);
             lbStatus.Text = re.results.ToString();
         }
 
