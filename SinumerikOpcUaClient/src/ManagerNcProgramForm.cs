@@ -49,8 +49,9 @@ namespace SinumerikOpcUaClient
             // This value is only written to the console.
             initCmd = function;
             InitBrowseNCProgramControl();
-            // All tab pages stay disabled until something is picked in the browser.
+            // All tab pages and the Delete button stay disabled until something is picked in the browser.
             ResetUI();
+            btnDelete.Enabled = false;
         }
         private void InitBrowseNCProgramControl()
         {
@@ -86,6 +87,7 @@ namespace SinumerikOpcUaClient
             // calls. For example, "Sinumerik/FileSystem/Part Program/KKKK.MPF" gives
             // "Part Program/KKKK.MPF".
             CurrentDir = string.Join("/", tPath, 2, tPath.Length - 2);
+            btnDelete.Enabled = true;
         }
         private void btnClose_Click(System.Object sender, System.EventArgs e)
         {
@@ -139,7 +141,7 @@ namespace SinumerikOpcUaClient
             string cmd = CmdPre + CurrentDir + ".CreateFile";
             System.Console.WriteLine(cmd);
             System.Console.WriteLine(initCmd);
-            string fileName= System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Default.GetBytes(txtFileName.Text));
+            string fileName= txtFileName.Text;
             Server.MethodCallResult re=m_Server.MethodCallCreateNewFile(cmd, fileName, false);
             lbStatus.Text = re.results.ToString();
         }
